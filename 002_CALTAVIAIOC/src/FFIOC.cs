@@ -16,7 +16,9 @@ namespace CALTAVIA.IOC
 				root = new ContextRootImpl ();
 			}
 
-			return new InjectorContextImpl (root);
+			InjectorContext context = new InjectorContextImpl (root);
+			root.AddContext (context);
+			return context;
 		}
 
 		/// <summary>
@@ -27,6 +29,7 @@ namespace CALTAVIA.IOC
 		{
 			context = context ?? CreateContext ();
 			InjectorImpl injector = new InjectorImpl (context);
+			context.AddInjector (injector);
 			// Bindings in the module are added through the injector, so each lands at the level
 			// its own scope names.
 			if (module.IsNotNull ()) {

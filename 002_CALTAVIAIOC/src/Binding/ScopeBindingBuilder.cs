@@ -1,0 +1,7 @@
+namespace CALTAVIA.IOC.Binding
+{
+	public interface ScopeBindingBuilder
+	{
+		void In (BindingScope scope);
+	}
+}

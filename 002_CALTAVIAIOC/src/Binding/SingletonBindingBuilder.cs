@@ -1,0 +1,7 @@
+namespace CALTAVIA.IOC.Binding
+{
+	public interface SingletonBindingBuilder : ScopeBindingBuilder
+	{
+		ScopeBindingBuilder AsSingleton ();
+	}
+}

@@ -1,0 +1,7 @@
+namespace CALTAVIA.Example
+{
+    public interface Greeter
+    {
+        string Greet(string user);
+    }
+}

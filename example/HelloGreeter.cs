@@ -1,0 +1,10 @@
+namespace CALTAVIA.Example
+{
+    public class HelloGreeter : Greeter
+    {
+        public string Greet(string user)
+        {
+            return "Hello, " + user + "!";
+        }
+    }
+}
