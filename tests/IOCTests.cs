@@ -189,6 +189,8 @@ namespace CALTAVIA.Tests
 			Assert.Equal ("g", other.GetObject<string> ("global"));
 			Assert.Equal ("far", sibling.GetObject<string> ("wide"));
 			Assert.Equal ("near", other.GetObject<string> ("wide"));
+			Assert.Null (sibling.RemoveBinding (Key.ForType<string> ("context")));
+			Assert.Equal ("c", sibling.GetObject<string> ("context"));
 		}
 
 		[Fact]

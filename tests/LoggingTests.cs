@@ -8,7 +8,7 @@ using Xunit;
 namespace CALTAVIA.Tests
 {
     /// <summary>
-    /// Each test logs under its own name, since LogContext keeps one logger, and its target, per name.
+    /// Each test logs under its own name, since LogContext keeps one logger per name.
     /// </summary>
     public class LoggingTests : IDisposable
     {
@@ -55,6 +55,16 @@ namespace CALTAVIA.Tests
             logger.LogError("e");
             Assert.Equal(new[] { "[D]@levels-> d" + Environment.NewLine, "[I]@levels-> text 1" + Environment.NewLine,
                 "[W]@levels-> w" + Environment.NewLine, "[E]@levels-> e" + Environment.NewLine }, target.Lines);
+        }
+
+        [Fact]
+        public void CachedLoggerWritesToALaterTarget()
+        {
+            Logger logger = LogContext.GetLogger("cached");
+            ListTarget later = new ListTarget();
+            LogContext.Target = later;
+            logger.LogInfo("moved");
+            Assert.Equal(new[] { "[I]@cached-> moved" + Environment.NewLine }, later.Lines);
         }
 
         [Fact]

@@ -9,14 +9,11 @@ namespace CALTAVIA.Common.Logging
     /// </summary>
     public static class LogContext
     {
-        /// <summary>
-        /// Not synchronized, so concurrent GetLogger calls with new names can race.
-        /// </summary>
         private static Dictionary<string,Logger> LOGGER_MAP=new Dictionary<string,Logger>();
         
         /// <summary>
         /// Reading while unset installs the discarding target; setting null brings that back on the
-        /// next read.
+        /// next read. Setting it also hands the new target to every cached logger.
         /// </summary>
         public static LogTarget Target
         {
@@ -26,7 +23,15 @@ namespace CALTAVIA.Common.Logging
                     target = new EmptyLogTarget();
                 return target;
             }
-            set { target = value; }
+            set
+            {
+                target = value;
+                lock(LOGGER_MAP)
+                {
+                    foreach(Logger logger in LOGGER_MAP.Values)
+                        logger.Target = Target;
+                }
+            }
         }
         
         public static LogLevel Level
@@ -66,9 +71,12 @@ namespace CALTAVIA.Common.Logging
         public static Logger GetLogger(object name)
         {
             string nameSTR = name is string ? (string)name : name.ToString();
-            if(!LOGGER_MAP.ContainsKey(nameSTR))
-                LOGGER_MAP[nameSTR] = new Logger(nameSTR, Target);
-            return LOGGER_MAP[nameSTR];
+            lock(LOGGER_MAP)
+            {
+                if(!LOGGER_MAP.ContainsKey(nameSTR))
+                    LOGGER_MAP[nameSTR] = new Logger(nameSTR, Target);
+                return LOGGER_MAP[nameSTR];
+            }
         }
         
         public static Logger GetLogger()

@@ -60,16 +60,16 @@ namespace CALTAVIA.IOC.Binding
 
 		public virtual bool HasBinding (Key key)
 		{
-			return bindingMap.ContainsKey (key);
+			lock (this.bindingMap) {
+				return bindingMap.ContainsKey (key);
+			}
 		}
 
 		public Binding RemoveBinding (Key key)
 		{
 			lock (this.bindingMap) {
 				Binding binding;
-				// TryGetBinding is virtual, so in an injector it may find a context or root
-				// binding that this map's Remove does not hold.
-				if (TryGetBinding (key, out binding)) {
+				if (this.bindingMap.TryGetValue (key, out binding)) {
 					this.bindingMap.Remove (key);
 					return binding;
 				}

@@ -57,7 +57,7 @@ namespace CALTAVIA.IOC.Injection
 				ConstructorDesc desc = new ConstructorDesc (ctorInfoByAttribute, paramDescs);
 				injectionPoints.Add (new ConstructorInjectionPoint (type, desc));
 			} else if (defaultCtorInfo.IsNotNull ()) {
-				ConstructorDesc desc = new ConstructorDesc (ctorInfoByAttribute, null);
+				ConstructorDesc desc = new ConstructorDesc (defaultCtorInfo, null);
 				injectionPoints.Add (new ConstructorInjectionPoint (type, desc));
 			} else {
 				injectionPoints.Add (new ConstructorInjectionPoint (type, null));
