@@ -14,21 +14,21 @@ namespace CALTAVIA.Common.Logging
             if(message is Exception)
                 return "";
             StringBuilder sb = new StringBuilder();
-            sb.Append(STR_1);
+            sb.Append(LEVEL_START);
             sb.Append(level.GetShortName());
-            sb.Append(STR_2);
+            sb.Append(LEVEL_END);
             sb.Append(name);
-            sb.Append(STR_3);
-            // A null message prints as "null"; a non-string message uses ToString.
-            string tmp = message.IsNull() ? STR_4 : (message is string ? (string)message : message.ToString());
+            sb.Append(MESSAGE_START);
+            // A null message prints as "null"; any other message uses ToString.
+            string text = message.IsNull() ? NULL_MESSAGE : message.ToString();
             // Args are applied through Formatx only when the array is not blank.
-            if(((ICollection<object>)args).IsNotBlank())
-                tmp = tmp.Formatx(args);
-            sb.Append(tmp);
+            if(args.IsNotBlank())
+                text = text.Formatx(args);
+            sb.Append(text);
             sb.AppendLine();
             return sb.ToString();
         }
         
-        private static readonly string STR_1="[", STR_2="]@", STR_3="-> ", STR_4="null";
+        private static readonly string LEVEL_START="[", LEVEL_END="]@", MESSAGE_START="-> ", NULL_MESSAGE="null";
     }
 }
