@@ -50,29 +50,29 @@ namespace CALTAVIA.Common.Enum {
         #region static methods
         public static T ForID(int id) {
             CheckAndUpdateNames();
-            T l=null;
-            if(!idEnumMap.TryGetValue(id, out l))
+            T value;
+            if(!idEnumMap.TryGetValue(id, out value))
                 throw new ArgumentException("枚举ID不存在 -> "+id, "id");
-            return l;
+            return value;
         }
         
         public static T ForName(string name) {
             CheckAndUpdateNames();
-            T l=null;
-            if(!nameEnumMap.TryGetValue(name, out l))
+            T value;
+            if(!nameEnumMap.TryGetValue(name, out value))
                 throw new ArgumentException("枚举名称不存在 -> "+name, "name");
-            return l;
+            return value;
         }
         
         /// <summary>
         /// Adding a duplicate id throws, because Dictionary.Add refuses existing keys.
         /// </summary>
         protected static T E(int id) {
-            T l = new T();
-            l.mID = id;
-            idEnumMap.Add(l.ID, l);
-            enums.Add(l);
-            return l;
+            T value = new T();
+            value.mID = id;
+            idEnumMap.Add(value.ID, value);
+            enums.Add(value);
+            return value;
         }
         
         public static CALTAVIA.Common.Stream.Stream<T> GetValues() {
@@ -93,9 +93,9 @@ namespace CALTAVIA.Common.Enum {
                             // Only fields typed exactly T count; two fields holding the same value
                             // would make Add throw.
                             if(field.FieldType == type) { //if field is an enum
-                                T l=(T)field.GetValue(type);
-                                l.mName = field.Name;
-                                nameEnumMap.Add(l.mName, l);
+                                T value=(T)field.GetValue(null);
+                                value.mName = field.Name;
+                                nameEnumMap.Add(value.mName, value);
                             }
                         }
                         namesOK = true;

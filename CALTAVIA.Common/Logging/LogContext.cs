@@ -70,7 +70,7 @@ namespace CALTAVIA.Common.Logging
         /// </summary>
         public static Logger GetLogger(object name)
         {
-            string nameSTR = name is string ? (string)name : name.ToString();
+            string nameSTR = name.ToString();
             lock(LOGGER_MAP)
             {
                 if(!LOGGER_MAP.ContainsKey(nameSTR))
@@ -81,7 +81,7 @@ namespace CALTAVIA.Common.Logging
         
         public static Logger GetLogger()
         {
-            return GetLogger((object)DEFAULT_NAME);
+            return GetLogger(DEFAULT_NAME);
         }
     }
 }
