@@ -28,9 +28,9 @@ namespace CALTAVIA.IOC.Binding
 		/// </summary>
 		public void AddModule (IOCModule module, bool disposeModule = true)
 		{
-			IEnumerator<Binding> enumerable = module.CreateBindings ();
-			while (enumerable.MoveNext ()) {
-				this.AddBinding (enumerable.Current);
+			IEnumerator<Binding> bindings = module.CreateBindings ();
+			while (bindings.MoveNext ()) {
+				this.AddBinding (bindings.Current);
 			}
 
 			if (disposeModule) {

@@ -161,9 +161,9 @@ namespace CALTAVIA.IOC.Binding
 
 			// A local is passed by ref because the parameter obj cannot be reassigned through the
 			// interface.
-			object x = obj;
-			injection.Inject (ref x, this);
-			return x;
+			object target = obj;
+			injection.Inject (ref target, this);
+			return target;
 		}
 
 		public T NewObject<T> () where T : class
